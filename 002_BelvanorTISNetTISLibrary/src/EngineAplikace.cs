@@ -1,6 +1,9 @@
 using System;
+using System.Drawing;
 using Belvanor.TISNet.TISLibrary.Properties;
 using Belvanor.TISNet.TISLibrary.Pomucky;
+using DevExpress.LookAndFeel;
+using DevExpress.Utils;
 
 namespace Belvanor.TISNet.TISLibrary
 {
@@ -36,6 +39,12 @@ namespace Belvanor.TISNet.TISLibrary
         /// </summary>
         public static void InicializaceAplikace()
         {
+            // Vzhled a písmo uložené ve FrmSpravaAplikace; písmo se projeví jen ve formulářích
+            // vytvořených až po tomto volání, proto se volá před prvním formulářem.
+            UserLookAndFeel.Default.SetStyle(Settings.Default.VzhledStyl, Settings.Default.VzhledPouzitWindows,
+                UserLookAndFeel.Default.UseDefaultLookAndFeel, Settings.Default.VzhledNazev);
+            AppearanceObject.DefaultFont = new Font(Settings.Default.FontNazev, Settings.Default.FontVelikost);
+            DevEx.NastavitVisualniStyly();
         }
 
         /// <summary>
