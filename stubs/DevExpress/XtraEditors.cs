@@ -118,6 +118,10 @@ namespace DevExpress.XtraEditors
             Controls.Add(editor);
             Size = new Size(100, 20);
             properties.Changed += (s, e) => Show(OnPropertiesChanged);
+            DataBindings.CollectionChanged += (s, e) =>
+            {
+                if (e.Action == CollectionChangeAction.Add) ((Binding)e.Element).Parse += ParseValue;
+            };
         }
 
         public EditProperties Properties { get; }
@@ -139,7 +143,29 @@ namespace DevExpress.XtraEditors
             }
         }
 
-        protected virtual void OnEditValueChanged(EventArgs e) => EditValueChanged?.Invoke(this, e);
+        protected virtual void OnEditValueChanged(EventArgs e)
+        {
+            // A binding with OnPropertyChanged writes the value here. Mono's BindingSource does not
+            // tell the other bindings of that member (e.g. to Enabled), so they re-read it.
+            EditValueChanged?.Invoke(this, e);
+            foreach (Binding binding in DataBindings)
+            {
+                if (binding.DataSourceUpdateMode != DataSourceUpdateMode.OnPropertyChanged || binding.BindingManagerBase == null) continue;
+                foreach (Binding other in binding.BindingManagerBase.Bindings)
+                    if (other != binding && other.BindingMemberInfo.BindingField == binding.BindingMemberInfo.BindingField) other.ReadValue();
+            }
+        }
+
+        /// <summary>Converts the value to the bound member's type (decimal to int, say), as Mono's binding does not.</summary>
+        static void ParseValue(object sender, ConvertEventArgs e)
+        {
+            if (e.Value is IConvertible && e.DesiredType != null && !e.DesiredType.IsEnum && !e.DesiredType.IsInstanceOfType(e.Value)
+                && typeof(IConvertible).IsAssignableFrom(e.DesiredType))
+            {
+                try { e.Value = Convert.ChangeType(e.Value, e.DesiredType, CultureInfo.CurrentCulture); }
+                catch (FormatException) { }
+            }
+        }
 
         /// <summary>Puts the value into the inner control.</summary>
         protected abstract void ShowValue(object value);
