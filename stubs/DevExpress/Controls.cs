@@ -81,25 +81,6 @@ namespace DevExpress.XtraEditors.Controls
             OnChanged(this, EventArgs.Empty);
         }
 
-        protected override void SetItem(int index, T item)
-        {
-            item.Changed += OnChanged;
-            base.SetItem(index, item);
-            OnChanged(this, EventArgs.Empty);
-        }
-
-        protected override void RemoveItem(int index)
-        {
-            base.RemoveItem(index);
-            OnChanged(this, EventArgs.Empty);
-        }
-
-        protected override void ClearItems()
-        {
-            base.ClearItems();
-            OnChanged(this, EventArgs.Empty);
-        }
-
         void OnChanged(object sender, EventArgs e) => Changed?.Invoke(this, e);
     }
 

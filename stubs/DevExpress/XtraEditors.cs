@@ -332,7 +332,7 @@ namespace DevExpress.XtraEditors
                 Editor.Controls.Add(button);
             }
             if (selectedIndex < 0 && Properties.Items.Count > 0) ShowValue(EditValue);
-            OnLayout(new LayoutEventArgs(this, null));
+            PerformLayout();
         }
 
         /// <summary>Side by side when the group is wider than tall, else one below another.</summary>
