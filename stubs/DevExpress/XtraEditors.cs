@@ -227,9 +227,22 @@ namespace DevExpress.XtraEditors
 
     public class SpinEdit : BaseEdit
     {
-        public SpinEdit() : base(new EditProperties(), new NumericUpDown { Minimum = int.MinValue, Maximum = int.MaxValue })
+        public SpinEdit() : base(new EditProperties(), new SpinBox { Minimum = int.MinValue, Maximum = int.MaxValue })
         {
             Spin.ValueChanged += (s, e) => UserChanged(Spin.Value);
+            // EditValue follows the text as it is typed (Mono's NumericUpDown takes it only when focus leaves).
+            Spin.TextChanged += (s, e) =>
+            {
+                if (decimal.TryParse(Spin.Text, NumberStyles.Number, CultureInfo.CurrentCulture, out decimal value) && value >= Spin.Minimum && value <= Spin.Maximum)
+                    UserChanged(value);
+            };
+        }
+
+        /// <summary>Its buttons take the focus, so the value is pushed when focus leaves (Mono's leave it where it was).</summary>
+        class SpinBox : NumericUpDown
+        {
+            public override void UpButton() { Focus(); base.UpButton(); }
+            public override void DownButton() { Focus(); base.DownButton(); }
         }
 
         NumericUpDown Spin => (NumericUpDown)Editor;

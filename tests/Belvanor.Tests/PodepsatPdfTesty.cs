@@ -189,7 +189,13 @@ namespace Belvanor.Tests
                 Zadat(frm, "vyberZpusobPodepsani", TypPodpisu.CAdES);
                 Zadat(frm, "vyberStandardDokumentu", StandardDokumentu.PDFA);
                 Zadat(frm, "vyberUmisteniPodpisuPoloha", UmisteniPodpisu.NahoreVlevo);
-                Zadat(frm, "umisteniPodpisuStrankaSpinEdit", 3m);
+                // Stránka jako od uživatele: šipka nahoru, zatímco je fokus jinde, pak číslo napsané do pole.
+                var stranka = (NumericUpDown)Editor(frm, "umisteniPodpisuStrankaSpinEdit").Controls[0];
+                var sipky = stranka.Controls.Cast<Control>().First(c => !(c is TextBox));
+                var mys = new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0);
+                Volat(sipky, "OnMouseDown", mys);
+                Volat(sipky, "OnMouseUp", mys);
+                stranka.Controls.OfType<TextBox>().Single().Text = "4";
                 Zadat(frm, "fontPodpisuTextEdit", "Courier");
                 Zadat(frm, "acro6LayersCheckEdit", false);
                 Zadat(frm, "tSAUrlAdresaTextEdit", "http://127.0.0.1/tsa");
@@ -202,7 +208,7 @@ namespace Belvanor.Tests
             Settings.Default.Reload();
             NastaveniPodpisu n = Settings.Default.PdfPodpis;
             Assert.Equal(new object[] { "Schváleno", "Praha", UrovenCertifikace.ZakazatZmeny, TypPodpisu.CAdES, StandardDokumentu.PDFA, true,
-                UmisteniPodpisu.NahoreVlevo, 3, "Courier", false, true, "http://127.0.0.1/tsa", "uzivatel", "heslo" },
+                UmisteniPodpisu.NahoreVlevo, 4, "Courier", false, true, "http://127.0.0.1/tsa", "uzivatel", "heslo" },
                 new object[] { n.Duvod, n.Umisteni, n.Certifikace, n.ZpusobPodepsani, n.StandardPodepsanehoDokumentu, n.Viditelny,
                 n.UmisteniPodpisuPoloha, n.UmisteniPodpisuStranka, n.FontPodpisu, n.Acro6Layers, n.PridatCasoveRazitko, n.TSAUrlAdresa, n.TSALogin, n.TSAHeslo });
         }
