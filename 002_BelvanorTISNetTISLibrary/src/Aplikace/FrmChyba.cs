@@ -146,23 +146,37 @@ namespace Belvanor.TISNet.TISLibrary.Aplikace
         }
 
         /// <summary>
-        /// FileOk fires only when the user confirms a name, so a cancel writes nothing.
+        /// FileOk fires only when the user confirms a name, so a cancel writes nothing. A file that
+        /// cannot be written is reported and the dialog stays open for another name.
         /// </summary>
         private void saveFileDialog_FileOk(object sender, CancelEventArgs e)
         {
-            File.WriteAllText(saveFileDialog.FileName, Chyba.VytvorZpravu(Application.ProductName), Encoding.UTF8);
+            try
+            {
+                File.WriteAllText(saveFileDialog.FileName, Chyba.VytvorZpravu(Application.ProductName), Encoding.UTF8);
+            }
+            catch (Exception chybaZapisu) when (chybaZapisu is IOException || chybaZapisu is UnauthorizedAccessException)
+            {
+                e.Cancel = true;
+                EngineAplikace.Zprava(chybaZapisu.Message);
+            }
         }
 
         private void btnEmailem_Click(object sender, EventArgs e)
         {
             var email = ProgramWin.PodporaEmail;
-            var emailSubject = String.Format(Resources.ChybaEmailPredmet, Application.ProductName, Chyba.Cas);
-            // Line breaks become %0A so they survive in the mailto body. Other characters are
-            // passed unencoded.
-            var emailBody = Chyba.VytvorKratkouZpravu(Application.ProductName).Replace(Environment.NewLine, "%0A");
-            var mailToLink = String.Format("mailto://{0}?subject={1}&body={2}", email, emailSubject, emailBody);
-            // The whole link is cut to 2000 characters before it is handed to the shell.
-            if (mailToLink.Length > 2000) mailToLink = mailToLink.Substring(0, 2000);
+            // The subject and the body are percent-encoded, line breaks included, so characters
+            // such as &, #, % and ? survive in the mailto link.
+            var emailSubject = Uri.EscapeDataString(String.Format(Resources.ChybaEmailPredmet, Application.ProductName, Chyba.Cas));
+            var emailBody = Uri.EscapeDataString(Chyba.VytvorKratkouZpravu(Application.ProductName));
+            var mailToLink = String.Format("mailto:{0}?subject={1}&body={2}", email, emailSubject, emailBody);
+            // The whole link is cut to 2000 characters before it is handed to the shell, and an
+            // escape split by the cut is dropped.
+            if (mailToLink.Length > 2000)
+            {
+                int rez = mailToLink.LastIndexOf('%', 1999, 2);
+                mailToLink = mailToLink.Substring(0, rez < 0 ? 2000 : rez);
+            }
             Process.Start(mailToLink);
         }
 
