@@ -90,8 +90,9 @@ namespace Belvanor.TISNet.TISLibrary.Aplikace.SpravaAplikace
             listSkins.SortOrder = System.Windows.Forms.SortOrder.Ascending;
             // Selected by skin name, so the sort order set above does not matter.
             listSkins.SelectedItem = activeSkinName;
-            // Skins can be picked only with the "Skin" style and without native Vista.
-            listSkins.Enabled = !activeUseNativeVista && rbStyle.SelectedIndex == 4;
+            // Skins can be picked only with the "Skin" style, without native Vista and without the
+            // Windows theme.
+            listSkins.Enabled = !activeUseNativeVista && !activeUseWindowsXPTheme && rbStyle.SelectedIndex == 4;
             nacitani = false;
         }
         #endregion // FrmSkins
