@@ -279,8 +279,9 @@ namespace Belvanor.TISNet.TISLibrary.Pomucky
                 if (level3 != null)
                 {
                     // The panel is the corner filler placed where both scroll bars meet; its color
-                    // matches the headers so the corner blends in.
-                    level3.Visible = true;
+                    // matches the headers so the corner blends in. Like the bars' VisibleChanged
+                    // handlers, it is shown only while a native scroll bar is.
+                    level3.Visible = dataGridView.Controls.OfType<ScrollBar>().Any(posuvnik => posuvnik.Visible);
                     level3.BackColor = dataGridView.ColumnHeadersDefaultCellStyle.BackColor;
                 }
             }
