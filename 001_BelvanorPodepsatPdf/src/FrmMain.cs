@@ -495,7 +495,7 @@ namespace Belvanor.PodepsatPdf
 			// 
 			// zachovatPuvodni
 			// 
-			this.zachovatPuvodni.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", Belvanor.PodepsatPdf.Properties.Settings.Default, "ZAchovatPuvodniNepodepsaneDokumenty", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+			this.zachovatPuvodni.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", Belvanor.PodepsatPdf.Properties.Settings.Default, "ZachovatPuvodniNepodepsaneDokumenty", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
 			this.zachovatPuvodni.EditValue = Belvanor.PodepsatPdf.Properties.Settings.Default.ZachovatPuvodniNepodepsaneDokumenty;
 			this.zachovatPuvodni.Location = new System.Drawing.Point(298, 126);
 			this.zachovatPuvodni.Name = "zachovatPuvodni";
