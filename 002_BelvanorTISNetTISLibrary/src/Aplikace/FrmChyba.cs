@@ -71,7 +71,7 @@ namespace Belvanor.TISNet.TISLibrary.Aplikace
         public FrmChyba(ChybaAplikace chyba)
         {
             InitializeComponent();
-            InicializaceFormualre(chyba);
+            InicializaceFormulare(chyba);
         }
 
         /// <summary>
@@ -83,7 +83,7 @@ namespace Belvanor.TISNet.TISLibrary.Aplikace
             NastaveniFormulare();
         }
 
-        private void InicializaceFormualre(ChybaAplikace chyba)
+        private void InicializaceFormulare(ChybaAplikace chyba)
         {
             Chyba = chyba;
 

@@ -116,7 +116,7 @@ namespace Belvanor.TISNet.TISLibrary.Aplikace.SpravaAplikace
                 System.Windows.Forms.Application.VisualStyleState = System.Windows.Forms.VisualStyles.VisualStyleState.NoneEnabled;
             else
                 System.Windows.Forms.Application.VisualStyleState = System.Windows.Forms.VisualStyles.VisualStyleState.ClientAndNonClientAreasEnabled;
-            // Takes effect at once. Storno reverts it in frmStart_FormClosing.
+            // Takes effect at once. Storno reverts it in FrmSkins_FormClosing.
             UserLookAndFeel.Default.UseWindowsXPTheme = useWindowsXPTheme;
         }
         #endregion
@@ -159,11 +159,11 @@ namespace Belvanor.TISNet.TISLibrary.Aplikace.SpravaAplikace
         }
         #endregion
 
-        #region frmStart_FormClosing
+        #region FrmSkins_FormClosing
         /// <summary>
         /// Restore the previously active skin if we are cancelling.
         /// </summary>
-        private void frmStart_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
+        private void FrmSkins_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
         {
             // Storno returns Abort, not Cancel, and is also the CancelButton, so Escape restores
             // the snapshot too. UseDefaultLookAndFeel keeps its current value.
@@ -173,7 +173,7 @@ namespace Belvanor.TISNet.TISLibrary.Aplikace.SpravaAplikace
                 Pomucky.DevEx.NastavitVisualniStyly();
             }
         }
-        #endregion // frmStart_FormClosing
+        #endregion // FrmSkins_FormClosing
 
         #region Dispose
         /// <summary>
@@ -332,7 +332,7 @@ namespace Belvanor.TISNet.TISLibrary.Aplikace.SpravaAplikace
             this.Name = "FrmSkins";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "Výběr vzhledu";
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmStart_FormClosing);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FrmSkins_FormClosing);
             ((System.ComponentModel.ISupportInitialize)(this.panelPozadi)).EndInit();
             this.panelPozadi.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.panelVolby)).EndInit();

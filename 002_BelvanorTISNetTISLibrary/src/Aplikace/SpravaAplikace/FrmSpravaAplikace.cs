@@ -18,7 +18,7 @@ namespace Belvanor.TISNet.TISLibrary.Aplikace.SpravaAplikace
         private DevExpress.XtraEditors.SimpleButton btnOk;
         private DevExpress.XtraEditors.SimpleButton btnFontAplikace;
         private System.Windows.Forms.FontDialog fontDialog1;
-        private DevExpress.XtraEditors.LabelControl lbbFontAplikace;
+        private DevExpress.XtraEditors.LabelControl lblFontAplikace;
         private DevExpress.XtraEditors.LabelControl lblVzhledAplikace;
         private DevExpress.XtraTab.XtraTabControl tabHlavni;
         private DevExpress.XtraTab.XtraTabPage tabPageZakladni;
@@ -159,7 +159,7 @@ namespace Belvanor.TISNet.TISLibrary.Aplikace.SpravaAplikace
             this.btnStorno = new DevExpress.XtraEditors.SimpleButton();
             this.btnFontAplikace = new DevExpress.XtraEditors.SimpleButton();
             this.fontDialog1 = new System.Windows.Forms.FontDialog();
-            this.lbbFontAplikace = new DevExpress.XtraEditors.LabelControl();
+            this.lblFontAplikace = new DevExpress.XtraEditors.LabelControl();
             this.lblVzhledAplikace = new DevExpress.XtraEditors.LabelControl();
             this.tabHlavni = new DevExpress.XtraTab.XtraTabControl();
             this.tabPageZakladni = new DevExpress.XtraTab.XtraTabPage();
@@ -228,13 +228,13 @@ namespace Belvanor.TISNet.TISLibrary.Aplikace.SpravaAplikace
             this.fontDialog1.ScriptsOnly = true;
             this.fontDialog1.ShowEffects = false;
             // 
-            // lbbFontAplikace
+            // lblFontAplikace
             // 
-            this.lbbFontAplikace.Location = new System.Drawing.Point(131, 52);
-            this.lbbFontAplikace.Name = "lbbFontAplikace";
-            this.lbbFontAplikace.Size = new System.Drawing.Size(113, 13);
-            this.lbbFontAplikace.TabIndex = 6;
-            this.lbbFontAplikace.Text = "způsobí restart aplikace";
+            this.lblFontAplikace.Location = new System.Drawing.Point(131, 52);
+            this.lblFontAplikace.Name = "lblFontAplikace";
+            this.lblFontAplikace.Size = new System.Drawing.Size(113, 13);
+            this.lblFontAplikace.TabIndex = 6;
+            this.lblFontAplikace.Text = "způsobí restart aplikace";
             // 
             // lblVzhledAplikace
             // 
@@ -259,7 +259,7 @@ namespace Belvanor.TISNet.TISLibrary.Aplikace.SpravaAplikace
             // 
             this.tabPageZakladni.Controls.Add(this.lblVzhledAplikace);
             this.tabPageZakladni.Controls.Add(this.btnVzhledAplikace);
-            this.tabPageZakladni.Controls.Add(this.lbbFontAplikace);
+            this.tabPageZakladni.Controls.Add(this.lblFontAplikace);
             this.tabPageZakladni.Controls.Add(this.btnFontAplikace);
             this.tabPageZakladni.Name = "tabPageZakladni";
             this.tabPageZakladni.Size = new System.Drawing.Size(278, 140);
