@@ -180,7 +180,7 @@ namespace Belvanor.TISNet.TISLibrary.Pomucky
         {
             //*1 pokud tohle je takhle, ze jo tak je to tak :) ted jsem sice nepochopil, proc to nejde pouzit, kdyz je to
             //zde napsano, ale proto je tam je pres reflectoru uprava
-            PanelControl level3 = dataGridView.Controls.OfType<PanelControl>().FirstOrDefault();
+            PanelControl rohovyPanel = dataGridView.Controls.OfType<PanelControl>().FirstOrDefault();
 
             // Under the Windows XP theme the grid keeps plain single borders and colors are left
             // as they are.
@@ -192,8 +192,8 @@ namespace Belvanor.TISNet.TISLibrary.Pomucky
                 dataGridView.CellBorderStyle = DataGridViewCellBorderStyle.Single;
 
                 //*viz.1
-                if (level3 != null)
-                    level3.Visible = false;
+                if (rohovyPanel != null)
+                    rohovyPanel.Visible = false;
             }
             else
             {
@@ -276,13 +276,13 @@ namespace Belvanor.TISNet.TISLibrary.Pomucky
                 }
 
                 //*viz.1
-                if (level3 != null)
+                if (rohovyPanel != null)
                 {
                     // The panel is the corner filler placed where both scroll bars meet; its color
                     // matches the headers so the corner blends in. Like the bars' VisibleChanged
                     // handlers, it is shown only while a native scroll bar is.
-                    level3.Visible = dataGridView.Controls.OfType<ScrollBar>().Any(posuvnik => posuvnik.Visible);
-                    level3.BackColor = dataGridView.ColumnHeadersDefaultCellStyle.BackColor;
+                    rohovyPanel.Visible = dataGridView.Controls.OfType<ScrollBar>().Any(posuvnik => posuvnik.Visible);
+                    rohovyPanel.BackColor = dataGridView.ColumnHeadersDefaultCellStyle.BackColor;
                 }
             }
         }
@@ -296,25 +296,25 @@ namespace Belvanor.TISNet.TISLibrary.Pomucky
             //*1 pokud tohle je takhle, ze jo tak je to tak :) ted jsem sice nepochopil, proc to nejde pouzit, kdyz je to
             //zde napsano, ale proto je tam je pres reflectoru uprava
 
-            DevExpress.XtraEditors.HScrollBar hsbw2 = dataGridView.Controls.OfType<DevExpress.XtraEditors.HScrollBar>().FirstOrDefault();
+            DevExpress.XtraEditors.HScrollBar hsbDevEx = dataGridView.Controls.OfType<DevExpress.XtraEditors.HScrollBar>().FirstOrDefault();
             // Both pairs are looked up so repeated calls reuse existing DevExpress bars instead of
             // adding new ones.
-            DevExpress.XtraEditors.VScrollBar vsbw2 = dataGridView.Controls.OfType<DevExpress.XtraEditors.VScrollBar>().FirstOrDefault();
+            DevExpress.XtraEditors.VScrollBar vsbDevEx = dataGridView.Controls.OfType<DevExpress.XtraEditors.VScrollBar>().FirstOrDefault();
 
-            System.Windows.Forms.HScrollBar hsbw3 = dataGridView.Controls.OfType<System.Windows.Forms.HScrollBar>().FirstOrDefault();
-            System.Windows.Forms.VScrollBar vsbw3 = dataGridView.Controls.OfType<System.Windows.Forms.VScrollBar>().FirstOrDefault();
+            System.Windows.Forms.HScrollBar hsbWindows = dataGridView.Controls.OfType<System.Windows.Forms.HScrollBar>().FirstOrDefault();
+            System.Windows.Forms.VScrollBar vsbWindows = dataGridView.Controls.OfType<System.Windows.Forms.VScrollBar>().FirstOrDefault();
 
             // The wheel handler is attached only on the first call, when no DevExpress bar exists
             // yet, so it is not subscribed twice.
-            if ((hsbw3 != null || vsbw3 != null) && hsbw2 == null && vsbw2 == null)
+            if ((hsbWindows != null || vsbWindows != null) && hsbDevEx == null && vsbDevEx == null)
                 dataGridView.MouseWheel += new MouseEventHandler(dataGridView_MouseWheel);
 
-            if (vsbw3 != null)
+            if (vsbWindows != null)
             {
-                if (vsbw2 == null)
+                if (vsbDevEx == null)
                 {
                     DevExpress.XtraEditors.VScrollBar vsbd = new DevExpress.XtraEditors.VScrollBar();
-                    NastavitPosuvniky(dataGridView, vsbw3, vsbd);
+                    NastavitPosuvniky(dataGridView, vsbWindows, vsbd);
                     dataGridView.Controls.Add(vsbd);
                     // Child index 0 puts the DevExpress bar in front so it covers the native bar
                     // below it.
@@ -322,21 +322,21 @@ namespace Belvanor.TISNet.TISLibrary.Pomucky
                 }
                 //because #*1
                 else
-                    PrenestNastaveniPosuvniku(vsbw3, vsbw2);
+                    PrenestNastaveniPosuvniku(vsbWindows, vsbDevEx);
             }
 
-            if (hsbw3 != null)
+            if (hsbWindows != null)
             {
-                if (hsbw2 == null)
+                if (hsbDevEx == null)
                 {
                     DevExpress.XtraEditors.HScrollBar hsbd = new DevExpress.XtraEditors.HScrollBar();
-                    NastavitPosuvniky(dataGridView, hsbw3, hsbd);
+                    NastavitPosuvniky(dataGridView, hsbWindows, hsbd);
                     dataGridView.Controls.Add(hsbd);
                     dataGridView.Controls.SetChildIndex(hsbd, 0);
                 }
                 //because #*1
                 else
-                    PrenestNastaveniPosuvniku(hsbw3, hsbw2);
+                    PrenestNastaveniPosuvniku(hsbWindows, hsbDevEx);
             }
         }
 
@@ -364,7 +364,7 @@ namespace Belvanor.TISNet.TISLibrary.Pomucky
         {
             // One corner panel is shared by both bars; the second call finds the panel made by the
             // first.
-            PanelControl pan = dataGridView.Controls.OfType<PanelControl>().FirstOrDefault(c => c is PanelControl);
+            PanelControl pan = dataGridView.Controls.OfType<PanelControl>().FirstOrDefault();
             if (pan == null)
             {
                 pan = new PanelControl();
@@ -422,8 +422,7 @@ namespace Belvanor.TISNet.TISLibrary.Pomucky
                 if (meniSe) return;
                 meniSe = true;
                 PrenestNastaveniPosuvniku(wsb, dsb);
-                int rozdil = wsb.Value - dsb.Value;
-                if (rozdil != 0) dsb.Value = wsb.Value;
+                if (wsb.Value != dsb.Value) dsb.Value = wsb.Value;
                 meniSe = false;
             });
 
