@@ -37,9 +37,8 @@ namespace Belvanor.TISNet.TISLibrary
         {
             string chybaZprava = chyba.Message;
             // Each nested InnerException goes on a new line prefixed with ">> ", outermost first.
-            // For an outer "A" wrapping "B" wrapping "C" the result is "A", ">> B" and ">> >> C"?
-            // No: every level adds one ">> " before the rest, so the lines read "A", ">> B", ">>
-            // C". The recursion ends at the first exception whose InnerException is null.
+            // For an outer "A" wrapping "B" wrapping "C" the lines read "A", ">> B" and ">> C".
+            // The recursion ends at the first exception whose InnerException is null.
             if (chyba.InnerException != null) chybaZprava = string.Format("{0}{1}>> {2}", chybaZprava, Environment.NewLine, NactiZpravyChyby(chyba.InnerException));
             return chybaZprava;
         }
@@ -192,8 +191,6 @@ namespace Belvanor.TISNet.TISLibrary
         /// <returns></returns>
         public string VytvorZpravu(string ProductName)
         {
-            string zprava;
-
             string hlavicka = string.Format(
 @"-----------------------------------------------------------------------------------------------
     Zpráva o chybě - {5}
@@ -205,7 +202,7 @@ namespace Belvanor.TISNet.TISLibrary
             // Long report layout: header, then the chained messages from ChybaZprava, then the
             // full text from ChybaText. Both are null when Chyba is null, and string.Format writes
             // null arguments as empty, so the report is still built around an empty body.
-            zprava = string.Format(
+            return string.Format(
 @"{0}
 
     Text zprávy chyby
@@ -219,7 +216,6 @@ Podrobný výpis chyby
 -----------------------------------------------------------------------------------------------
 ",
                 hlavicka, ChybaZprava, ChybaText);
-            return zprava;
         }
 
         /// <summary>
@@ -229,7 +225,6 @@ Podrobný výpis chyby
         /// <returns></returns>
         public string VytvorKratkouZpravu(string ProductName)
         {
-            string zprava;
             // The short header uses the same column layout as the long one without the title line.
             // ProductName is passed as argument {5} but no placeholder uses it, so it never
             // appears in the short text.
@@ -239,10 +234,9 @@ Podrobný výpis chyby
                 Cas, IdUzivatele, MachineName, UserDomainName, UserName, ProductName);
             // Unlike the long report this holds only the full text of the error, not the chained
             // message list.
-            zprava = string.Format(
+            return string.Format(
 @"{0}
 {1}", hlavicka, ChybaText);
-            return zprava;
         }
     }
 }

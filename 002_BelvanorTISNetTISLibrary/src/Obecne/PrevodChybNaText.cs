@@ -17,9 +17,7 @@ namespace Belvanor.TISNet.TISLibrary.Obecne
         /// <returns>Text reprezentující chybu.</returns>
         public static String PrevestChybyNaText(Exception chyba)
         {
-            String vysledek = PrevestChybyNaTextCele(chyba);
-
-            return vysledek;
+            return PrevestChybyNaTextCele(chyba);
         }
 
         /// <summary>
@@ -42,9 +40,7 @@ namespace Belvanor.TISNet.TISLibrary.Obecne
             // Each inner exception marker "---> " is pushed onto its own paragraph by prefixing
             // two line breaks, so nested exceptions stand apart. The SQL details, when present,
             // are appended after the whole ToString text.
-            String vysledek = String.Format(@"{0}{1}", chyba, textSql).Replace("---> ", Environment.NewLine + Environment.NewLine + "---> ");
-
-            return vysledek;
+            return String.Format(@"{0}{1}", chyba, textSql).Replace("---> ", Environment.NewLine + Environment.NewLine + "---> ");
         }
 
         /// <summary>
@@ -56,10 +52,8 @@ namespace Belvanor.TISNet.TISLibrary.Obecne
         {
             // Only one level of inner exception is reported; deeper nesting is not walked. With no
             // inner exception the result is just Message.
-            String vysledek = String.Format(@"{0}{1}", chyba.Message, chyba.InnerException == null
+            return String.Format(@"{0}{1}", chyba.Message, chyba.InnerException == null
                 ? string.Empty : string.Format(Resources.ChybaVnitrniVyjimka, chyba.InnerException.Message));
-
-            return vysledek;
         }
 
 
@@ -83,7 +77,7 @@ namespace Belvanor.TISNet.TISLibrary.Obecne
 
             // The verbatim string starts with line breaks so the block sits below the exception
             // text it is appended to by the caller.
-            textKolekce = String.Format(@"
+            return String.Format(@"
 
 Chyba SQL serveru:
   TargetSite: {0},
@@ -92,8 +86,6 @@ Chyba SQL serveru:
   Class: {5}, Number: {6}, State: {7}, ErrorCode: {8},
   Errors:{9}", chyba.TargetSite, chyba.Source, chyba.Server, chyba.Procedure, chyba.LineNumber,
                 chyba.Class, chyba.Number, chyba.State, chyba.ErrorCode, textKolekce);
-
-            return textKolekce;
         }
     }
 }
